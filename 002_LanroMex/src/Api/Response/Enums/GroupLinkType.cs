@@ -1,0 +1,11 @@
+namespace LanroMex.Api.Response.Enums
+{
+    /// <summary>
+    /// How a group is linked. None is the default value.
+    /// </summary>
+    public enum GroupLinkType
+    {
+        None,
+        Generic
+    }
+}

@@ -1,0 +1,12 @@
+using LanroMex.Api.Request.Attributes;
+using LanroMex.Api.Request.Objects;
+
+namespace LanroMex.Zenbera.Request.Objects.Auth
+{
+    /// <summary>
+    /// No parameters are sent.
+    /// </summary>
+    public class WhoAmI : Base
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using LanroMex.Api.Response.Responses;
+using LanroMex.Zenbera.Response.Objects;
+
+namespace LanroMex.Zenbera.Response.Responses
+{
+   /// <summary>
+   /// Typed response for a friend status; loading comes from the shared base.
+   /// </summary>
+   public class FriendStatus : Base<Objects.FriendStatus>
+   {
+   }
+}
