@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvnoRen.Browser;
 using EvnoRen.Settings.Account;
 using LanroMex.OAuth.OAuth1;
 using LanroMex.Zenbera.Request.Requests;
@@ -261,7 +260,7 @@ namespace EvnoRen
             if(settings.DefaultAccount == account.Guid)
             {
                 // An empty default makes the next load fall back to the first account.
-                settings.DefaultAccount = String.Empty;
+                settings.DefaultAccount = string.Empty;
             }
             settings.Accounts.ListOfAccounts.Remove(account);
             this.SaveSettings();
@@ -337,7 +336,7 @@ namespace EvnoRen
                 auth.ShowDialog();
                 if (auth.DialogResult.HasValue && (auth.DialogResult.Value == true))
                 {
-                    AccessToken accessToken = this.CurrentAccount().APIServer.GetOAuthAccessToken(auth.Code);
+                    LanroMex.OAuth.OAuth1.AccessToken accessToken = this.CurrentAccount().APIServer.GetOAuthAccessToken(auth.Code);
                     this.CurrentAccount().AccessToken.PublicKey = accessToken.Key;
                     this.CurrentAccount().AccessToken.SecretKey = accessToken.Secret;
 

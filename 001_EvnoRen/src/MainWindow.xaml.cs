@@ -12,8 +12,6 @@ using System.Diagnostics;
 using EvnoRen.Alerts;
 using LanroMex.Zenbera.Request.Requests.Auth;
 using EvnoRen.NamedPipe;
-using EvnoRen.Alerts.RequestLoggingIn;
-using EvnoRen.Alerts.OpenApp;
 
 namespace EvnoRen
 {

@@ -15,7 +15,7 @@ namespace EvnoRen.Settings
         /// </summary>
         public Accounts()
         {
-            ListOfAccounts = new List<Settings.Account.Account>();
+            ListOfAccounts = new List<EvnoRen.Settings.Account.Account>();
         }
         #endregion
 
@@ -24,7 +24,7 @@ namespace EvnoRen.Settings
         /// A list of accounts available to the application
         /// </summary>
         [XmlElement("Account")]
-        public List<Settings.Account.Account> ListOfAccounts { get; set; }
+        public List<EvnoRen.Settings.Account.Account> ListOfAccounts { get; set; }
         #endregion
     }
 }

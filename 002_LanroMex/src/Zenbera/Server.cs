@@ -593,10 +593,11 @@ namespace LanroMex.Zenbera
         public Responses.FileDownload MakeRequest( Requests.WebFiles.File.Download request )
         {
             // This is the only overload that reads the raw stream instead of parsing a structured
-            // response. FileDownload wraps that stream directly.
-            return new Responses.FileDownload( MakeRequestStream( request.HttpMethod,
+            // response. FileDownload copies that stream to a file, and the stream is closed after.
+            using ( System.IO.Stream stream = MakeRequestStream( request.HttpMethod,
                 request.FrogMethod, request.GenerateParameters(),
-                RequestFormat.Raw ) );
+                RequestFormat.Raw ) )
+                return new Responses.FileDownload( stream );
         }
         #endregion
         #endregion

@@ -31,7 +31,7 @@ namespace EvnoRen.Settings.Account
             this.AllowClose = false;
             this.Files = new Dictionary<int, File>();
             this.RecentFiles = new List<RecentFile>();
-            this.DownloadedFiles = new List<Settings.Files.DownloadedFile>();
+            this.DownloadedFiles = new List<EvnoRen.Settings.Files.DownloadedFile>();
         }
         #endregion
 
@@ -48,11 +48,11 @@ namespace EvnoRen.Settings.Account
         {
             LanroMex.OAuth.OAuth1.AccessToken access_token = new LanroMex.OAuth.OAuth1.AccessToken(this.AccessToken.PublicKey, this.AccessToken.SecretKey);
             
-            this.api_server = new Server(this.FullServer(), null, new Consumer("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET"), access_token);
+            this.api_server = new Server(this.FullServer(), new Consumer("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET"), access_token);
         }
 
         [XmlIgnore]
-        public User User { get; set; }
+        public LanroMex.Zenbera.Response.Objects.User User { get; set; }
 
         [XmlIgnore]
         public LanroMex.Zenbera.Response.Responses.Settings Settings { get; set; }
@@ -177,9 +177,9 @@ namespace EvnoRen.Settings.Account
             return protocol + this.Server;
         }
 
-        public Settings.Files.DownloadedFile GetDownloadedFileById(int id)
+        public EvnoRen.Settings.Files.DownloadedFile GetDownloadedFileById(int id)
         {
-            foreach (Settings.Files.DownloadedFile downloaded_file in this.DownloadedFiles)
+            foreach (EvnoRen.Settings.Files.DownloadedFile downloaded_file in this.DownloadedFiles)
             {
                 if (downloaded_file.Id == id)
                     return downloaded_file;
@@ -190,7 +190,7 @@ namespace EvnoRen.Settings.Account
 
         #region Xml Settings
         [XmlElement("DownloadedFiles")]
-        public List<Settings.Files.DownloadedFile> DownloadedFiles { get; set; }
+        public List<EvnoRen.Settings.Files.DownloadedFile> DownloadedFiles { get; set; }
 
         [XmlAttribute("Guid")]
         public string Guid { get;  set; }

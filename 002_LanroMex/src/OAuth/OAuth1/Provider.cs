@@ -427,7 +427,8 @@ namespace LanroMex.OAuth.OAuth1
             {
                 // Any response body is returned as text, including error bodies. Only a failure
                 // with no response is rethrown.
-                return new StreamReader(MakeRequestStream(uri, consumer, token, method, oauthParameters, queryParameters, postParameters, oauthLocation, generateGetString)).ReadToEnd();
+                using (var reader = new StreamReader(MakeRequestStream(uri, consumer, token, method, oauthParameters, queryParameters, postParameters, oauthLocation, generateGetString)))
+                    return reader.ReadToEnd();
             }
             catch (WebException webException)
             {

@@ -6,5 +6,6 @@ namespace LanroMex.Api.Request.Enums
     public enum FileDetails
     {
         Permissions,
+        All,
     }
 }

@@ -24,7 +24,7 @@ namespace LanroMex.Api.Request.Requests
 
         #region Public abstract properties
         public abstract HttpMethod HttpMethod { get; }
-        public abstract string ObtaTec { get; }
+        public abstract string FrogMethod { get; }
         #endregion
 
         #region Public properties

@@ -6,7 +6,7 @@ namespace LanroMex.Zenbera.Response.Responses
    /// <summary>
    /// Typed response holding the server time as a UnixTime value.
    /// </summary>
-   public class Time : Base<UnixTime>
+   public class Time : Base<Objects.UnixTime>
    {
    }
 }
