@@ -1,3 +1,4 @@
+using System.Net;
 using LanroMex.OAuth;
 using LanroMex.OAuth.OAuth1;
 using Xunit;
@@ -27,6 +28,36 @@ namespace Tests
                 var refused = server.MakeRequest(new Requests.Auth.WhoAmI());
                 Assert.NotEqual(0, refused.Status.Code);
                 Assert.Null(refused.Data);
+            }
+        }
+
+        [Fact]
+        public void SignInOutOfBandReadsTheCodeFromThePage()
+        {
+            using (var standIn = new StandIn())
+            using (var web = new WebClient())
+            {
+                var server = new LanroMex.Zenbera.Server(standIn.Url, new Consumer("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET"), new AccessToken());
+                server.GetOAuthRequestToken();
+
+                // The page is read as FormAuthorisation reads it: 40 characters after <strong>.
+                string page = web.DownloadString(server.GetOAuthAuthorizationUri());
+                int start = page.IndexOf("<strong>", page.IndexOf("The verification code is:")) + 8;
+                server.GetOAuthAccessToken(page.Substring(start, 40));
+
+                Assert.Equal(0, server.ValidateOAuth().Code);
+            }
+        }
+
+        [Fact]
+        public void WrongConsumerSecretIsRefused()
+        {
+            using (var standIn = new StandIn())
+            {
+                var server = new LanroMex.Zenbera.Server(standIn.Url, new Consumer("YOUR_CONSUMER_KEY", "not the secret"), new AccessToken());
+
+                var ex = Assert.Throws<AuthorisationException>(() => server.GetOAuthRequestToken());
+                Assert.Equal("Failed to get request token. Invalid consumer key or signature", ex.Message);
             }
         }
     }

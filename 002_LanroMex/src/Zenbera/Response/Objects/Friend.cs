@@ -8,6 +8,6 @@ namespace LanroMex.Zenbera.Response.Objects
     public class Friend : User
     {
         [Node("friend_status")]
-        public FriendStatus FriendStatus { get; set; }
+        public Api.Response.Enums.FriendStatus FriendStatus { get; set; }
     }
 }

@@ -3,11 +3,11 @@ using LanroMex.Api.Response.Attributes;
 namespace LanroMex.Zenbera.Response.Objects
 {
     /// <summary>
-    /// Its one property is of this same type, read from a nested friend_status node.
+    /// The friend status that a friends call reports, read from its friend_status node.
     /// </summary>
     public class FriendStatus : Api.Response.Objects.Base
     {
         [Node("friend_status")]
-        public FriendStatus Status { get; set; }
+        public Api.Response.Enums.FriendStatus Status { get; set; }
     }
 }
