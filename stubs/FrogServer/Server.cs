@@ -113,13 +113,20 @@ namespace FrogServer
                 reply = Page(500, "Error: " + ex.Message);
             }
 
-            context.Response.StatusCode = reply.Status;
-            context.Response.ContentType = reply.ContentType;
-            if (reply.Location != null)
-                context.Response.RedirectLocation = reply.Location;
-            context.Response.ContentLength64 = reply.Body.Length;
-            context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.StatusCode = reply.Status;
+                context.Response.ContentType = reply.ContentType;
+                if (reply.Location != null)
+                    context.Response.RedirectLocation = reply.Location;
+                context.Response.ContentLength64 = reply.Body.Length;
+                context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
+                context.Response.Close();
+            }
+            catch (Exception)
+            {
+                // The client went away before the reply was sent.
+            }
         }
 
         #region OAuth
