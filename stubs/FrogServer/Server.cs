@@ -323,8 +323,7 @@ namespace FrogServer
             if (!int.TryParse(id, NumberStyles.None, CultureInfo.InvariantCulture, out number))
                 return null;
             var folder = new DirectoryInfo(Path.Combine(Path.Combine(dataFolder, "files"), number.ToString(CultureInfo.InvariantCulture)));
-            FileInfo file = folder.Exists ? folder.GetFiles().FirstOrDefault() : null;
-            return file;
+            return folder.Exists ? folder.GetFiles().FirstOrDefault() : null;
         }
 
         private static string FileData(FileInfo file)
