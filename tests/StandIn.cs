@@ -15,7 +15,7 @@ namespace Tests
     {
         private readonly FrogServer.Server server;
 
-        public StandIn(string consumerKey = "YOUR_CONSUMER_KEY", string consumerSecret = "YOUR_CONSUMER_SECRET")
+        public StandIn()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -23,7 +23,7 @@ namespace Tests
             probe.Stop();
             Data = Path.Combine(Path.GetTempPath(), "frog-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Data);
-            server = new FrogServer.Server(Port, Data, consumerKey, consumerSecret);
+            server = new FrogServer.Server(Port, Data);
             server.Start();
         }
 
