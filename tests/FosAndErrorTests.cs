@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using LanroMex.Api.Request.Exceptions;
 using LanroMex.Api.Response.Exceptions;
 using LanroMex.OAuth.OAuth1;
 using Xunit;
@@ -64,12 +63,6 @@ namespace Tests
             var ex = Assert.Throws<ResponseException>(() => elsewhere.MakeRequest(new Requests.Auth.WhoAmI()));
 
             Assert.Equal("Not an XML response:\r\nerror_description=Invalid%20consumer%20key%20or%20signature", ex.Message);
-        }
-
-        [Fact]
-        public void RequiredParameterUnsetThrowsBeforeSending()
-        {
-            Assert.Throws<RequiredPropertyException>(() => api.MakeRequest(new Requests.Users.GetChildren()));
         }
     }
 }

@@ -35,7 +35,8 @@ namespace Tests
             standIn.Write("users.search", "<data>" + Jo + "</data><data><id>8</id></data>");
             standIn.Write("users.getCalendars", "<data><id>7</id><user_id>7</user_id><calendars><id>c1</id><name>Homework</name></calendars></data>");
             standIn.Write("users.getParents", "<data><id>7</id><user_id>7</user_id><parents><id>9</id><username>mum</username></parents></data>");
-            standIn.Write("users.getChildren", "<data><id>9</id><user_id>9</user_id><children>" + Jo + "</children></data>");
+            standIn.Write("users.getChildren", "<data><id>42</id><user_id>42</user_id><children>" + Jo + "</children></data>" +
+                "<data><id>43</id><user_id>43</user_id><children><id>5</id><username>ajones</username></children></data>");
 
             var getInfo = new Requests.Users.GetInfo();
             getInfo.Data.Id = 8;
@@ -49,13 +50,6 @@ namespace Tests
             search.Data.Type = SearchType.Regular;
             Assert.Equal(2, api.MakeRequest(search).Data.Count);
 
-            var update = new Requests.Users.Update();
-            update.Data.Id = 7;
-            update.Data.Firstname = "Joanna Mary";
-            var updated = api.MakeRequest(update);
-            Assert.Equal(0, updated.Status.Code);
-            Assert.Equal("Joanna Mary", updated.Data.Firstname);
-
             var calendars = new Requests.Users.GetCalendars();
             calendars.Data.UserIds.Add(7);
             Assert.Equal("Homework", api.MakeRequest(calendars).Data.ToList()[0].Calendars.ToList()[0].Name);
@@ -65,8 +59,23 @@ namespace Tests
             Assert.Equal("mum", api.MakeRequest(parents).Data.ToList()[0].Parents.ToList()[0].Username);
 
             var children = new Requests.Users.GetChildren();
-            children.Data.ParentIds.Add(9);
-            Assert.Equal("jsmith", api.MakeRequest(children).Data.Children.ToList()[0].Username);
+            children.Data.ParentIds.Add(42);
+            children.Data.ParentIds.Add(43);
+            var entries = api.MakeRequest(children).Data.ToList();
+            Assert.Equal(new[] { 42, 43 }, entries.Select(e => e.UserId));
+            Assert.Equal(new[] { "jsmith", "ajones" }, entries.Select(e => e.Children.ToList()[0].Username));
+        }
+
+        [Fact]
+        public void FormValueWithReservedCharactersComesBackWhole()
+        {
+            // A plain POST form body, signed in the Authorization header.
+            var update = new Requests.Users.Update();
+            update.Data.Id = 7;
+            update.Data.Firstname = "Ben & Jerry = 1+1 100%";
+            var updated = api.MakeRequest(update);
+            Assert.Equal(0, updated.Status.Code);
+            Assert.Equal("Ben & Jerry = 1+1 100%", updated.Data.Firstname);
         }
 
         [Fact]

@@ -457,7 +457,7 @@ namespace FrogServer
                 }
                 string contentType = request.ContentType ?? string.Empty;
                 if (contentType.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
-                    AddPairs(Encoding.UTF8.GetString(body));
+                    AddPairs(Encoding.UTF8.GetString(body).Replace('+', ' ')); // A form's '+' is a space.
                 else if (contentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase))
                     AddParts(body, contentType.Substring(contentType.IndexOf("boundary=", StringComparison.Ordinal) + 9).Trim('"'));
             }

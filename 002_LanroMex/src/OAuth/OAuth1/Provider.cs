@@ -477,6 +477,11 @@ namespace LanroMex.OAuth.OAuth1
 
             var authHeaderValue = string.Empty;
 
+            // A form body's own values are encoded once, before any OAuth fields join them.
+            // Multipart bodies carry their values as they are.
+            if (!postParameters.RequiresMultiPartEncoding)
+                postParameters.EncodeRfc3986();
+
             switch (oauthLocation)
             {
                 case OAuthLocation.Get:

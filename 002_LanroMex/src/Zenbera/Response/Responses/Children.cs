@@ -1,9 +1,9 @@
 namespace LanroMex.Zenbera.Response.Responses
 {
     /// <summary>
-    /// The reply holds a single Child, not the Children list.
+    /// Typed response for a list of children, one entry per parent; loading comes from the shared base.
     /// </summary>
-    public class Children : Api.Response.Responses.Base<Objects.Child>
+    public class Children : Api.Response.Responses.Base<Objects.Children>
     {
     }
 }
