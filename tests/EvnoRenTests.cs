@@ -14,6 +14,7 @@ using Xunit;
 using File = System.IO.File;
 using FrogFile = EvnoRen.Files.File;
 using SavedSettings = EvnoRen.Settings.Settings;
+using DownloadedFile = EvnoRen.Settings.Files.DownloadedFile;
 
 namespace Tests
 {
@@ -217,6 +218,38 @@ namespace Tests
             SavedSettings saved = ReadSaved();
             Assert.Equal(string.Empty, saved.DefaultAccount);
             Assert.Equal(second.Guid, Assert.Single(saved.Accounts.ListOfAccounts).Guid);
+
+            // Removing the current account leaves none current, and the settings still load.
+            Account last = controller.Settings().Accounts.ListOfAccounts[0];
+            controller.SwitchCurrentAccount(last);
+            controller.RemoveAccount(last);
+            Assert.Null(controller.CurrentAccount());
+            Assert.Empty(controller.Settings().Accounts.ListOfAccounts);
+        }
+
+        [Fact]
+        public void UploadSendsTheSavedCopyAndFailsWhenTheServerRefuses()
+        {
+            using (StandIn standIn = StandInWithUser())
+            {
+                string onServer = standIn.AddFile(33, "Essay.txt", "first draft");
+                SignedIn(standIn);
+                var essay = new FrogFile(33);
+                essay.FrogInfo = Controller.Instance().Files().DownloadFileInfo(essay);
+                essay.LocalFile = new FileInfo(Path.Combine(Home, "Essay.txt"));
+                File.WriteAllText(essay.LocalFile.FullName, "second draft");
+                var downloaded = new DownloadedFile { Id = 33 };
+                // The upload worker's own step, without its WPF notices.
+                MethodInfo upload = typeof(EvnoRen.Files.Files).GetMethod("UploadFileToServer", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                upload.Invoke(Controller.Instance().Files(), new object[] { essay, downloaded });
+                Assert.Equal("second draft", File.ReadAllText(onServer));
+                Assert.Equal(essay.LastUpdated(), downloaded.LastUpdatedDate);
+
+                Directory.Delete(Path.GetDirectoryName(onServer), true);
+                var refused = Assert.Throws<TargetInvocationException>(() => upload.Invoke(Controller.Instance().Files(), new object[] { essay, downloaded }));
+                Assert.Equal("File not found", refused.InnerException.Message);
+            }
         }
     }
 }

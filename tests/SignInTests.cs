@@ -1,4 +1,6 @@
 using System.Net;
+using System.Text;
+using System.Threading;
 using LanroMex.OAuth;
 using LanroMex.OAuth.OAuth1;
 using Xunit;
@@ -46,6 +48,29 @@ namespace Tests
                 server.GetOAuthAccessToken(page.Substring(start, 40));
 
                 Assert.Equal(0, server.ValidateOAuth().Code);
+            }
+        }
+
+        [Fact]
+        public void OAuthOneZeroRequestTokenNeedsNoCallbackConfirmation()
+        {
+            string url = "http://127.0.0.1:" + StandIn.FreePort();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url + "/");
+                listener.Start();
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("oauth_token=t10&oauth_token_secret=s10");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var server = new LanroMex.Zenbera.Server(url, new Consumer("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET"), new AccessToken());
+
+                server.GetOAuthRequestToken();
+
+                Assert.Equal(url + "/app/login/?oauth_token=t10", server.GetOAuthAuthorizationUri());
             }
         }
 

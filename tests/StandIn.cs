@@ -17,14 +17,23 @@ namespace Tests
 
         public StandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = FreePort();
             Data = Path.Combine(Path.GetTempPath(), "frog-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Data);
             server = new FrogServer.Server(Port, Data);
             server.Start();
+        }
+
+        /// <summary>
+        /// A loopback port that nothing listens on.
+        /// </summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public int Port { get; private set; }

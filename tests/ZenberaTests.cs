@@ -99,6 +99,12 @@ namespace Tests
             remove.Data.FriendId = 7;
             Assert.Equal("7", api.MakeRequest(remove).Parameters["friend_id"]);
 
+            var info = new Requests.Friends.GetInfo();
+            info.Data.UserId = 8;
+            info.Data.FriendIds.Add(7);
+            info.Data.FriendIds.Add(9);
+            Assert.Equal("7,9", api.MakeRequest(info).Parameters["friend_id"]);
+
             Assert.Equal(28, api.MakeRequest(new Requests.Groups.GetAll()).Data.ToList()[0].EntryCount);
             var members = new Requests.Groups.GetMembers();
             members.Data.GroupId = 1;
@@ -337,20 +343,29 @@ namespace Tests
         }
 
         [Fact]
-        public void MakeAsyncRequestHandsTheReplyToItsHandler()
+        public void MakeAsyncRequestHandsTheReplyOrTheFailureToItsHandler()
         {
-            standIn.Write("auth.whoAmI", "<data>" + Jo + "</data>");
-            Responses.User reply = null;
-            var done = new ManualResetEvent(false);
-
-            api.MakeAsyncRequest<Requests.Auth.WhoAmI, Responses.User>(new Requests.Auth.WhoAmI(), response =>
+            Responses.User Ask(LanroMex.Zenbera.Server server)
             {
-                reply = response;
-                done.Set();
-            });
+                Responses.User reply = null;
+                var done = new ManualResetEvent(false);
+                server.MakeAsyncRequest<Requests.Auth.WhoAmI, Responses.User>(new Requests.Auth.WhoAmI(), response =>
+                {
+                    reply = response;
+                    done.Set();
+                });
+                Assert.True(done.WaitOne(10000));
+                return reply;
+            }
 
-            Assert.True(done.WaitOne(10000));
-            Assert.Equal("jsmith", reply.Data.Username);
+            standIn.Write("auth.whoAmI", "<data>" + Jo + "</data>");
+            Assert.Equal("jsmith", Ask(api).Data.Username);
+
+            // A server that cannot be reached: the handler gets the failure in the status.
+            var unreachable = new LanroMex.Zenbera.Server("http://127.0.0.1:" + StandIn.FreePort(), new LanroMex.OAuth.OAuth1.Consumer("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET"), new LanroMex.OAuth.OAuth1.AccessToken());
+            Responses.User failed = Ask(unreachable);
+            Assert.NotEqual(0, failed.Status.Code);
+            Assert.Null(failed.Data);
         }
     }
 }

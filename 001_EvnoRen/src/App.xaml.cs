@@ -29,20 +29,26 @@ namespace EvnoRen
             // AbandonedMutexException.
             if (!mutex.WaitOne(TimeSpan.Zero, true))
             {
-                using (var client = new NamedPipeClientStream(".", "EvnoRenPipe", PipeDirection.Out, PipeOptions.Asynchronous))
+                try
                 {
-                    // Waits up to 2000 ms for the running copy's EvnoRenPipe server, then throws
-                    // TimeoutException.
-                    client.Connect(2000);
-                    using (var streamWriter = new StreamWriter(client))
+                    using (var client = new NamedPipeClientStream(".", "EvnoRenPipe", PipeDirection.Out, PipeOptions.Asynchronous))
                     {
-                        foreach (string arg in e.Args)
+                        // Waits up to 2000 ms for the running copy's EvnoRenPipe server, then throws
+                        // TimeoutException, and this copy exits without handing on its arguments.
+                        client.Connect(2000);
+                        using (var streamWriter = new StreamWriter(client))
                         {
-                            // One argument per line. Disposing the writer flushes it and closes
-                            // the pipe.
-                            streamWriter.WriteLine(arg);
+                            foreach (string arg in e.Args)
+                            {
+                                // One argument per line. Disposing the writer flushes it and closes
+                                // the pipe.
+                                streamWriter.WriteLine(arg);
+                            }
                         }
                     }
+                }
+                catch (TimeoutException)
+                {
                 }
                 
                 // This copy never owned the mutex, so this only drops its handle.

@@ -216,6 +216,10 @@ namespace EvnoRen
                 update_details_window.Close();
             }
 
+            // Environment.Exit below ends the process before Window_Closed runs, so the tray icon
+            // is disposed here.
+            notify_icon.Dispose();
+
             System.Windows.Application.Current.Shutdown();
             // Environment.Exit ends the process right away, so the Close call below never runs.
             // Because normal_close is already true, Window_Closing would not cancel that close
@@ -433,8 +437,6 @@ namespace EvnoRen
                 }
                 else
                 {
-                    show = true;
-
                     chk_use_secure.IsChecked = Controller.Instance().CurrentAccount().Settings.Data.SSLDefault;
                     chk_use_secure.IsEnabled = false;
                 }

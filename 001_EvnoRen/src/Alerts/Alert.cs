@@ -85,13 +85,14 @@ namespace EvnoRen.Alerts
             }));
         }
         /// <summary>
-        /// Only recolours and relabels; the window is not shown here, so it appears only if already
-        /// visible.
+        /// Recolours and relabels, then shows the window, which may have been hidden.
         /// </summary>
         void ReadOnlyFile(Files.File file)
         {
             this.Background = Brushes.IndianRed;
             this.lbl_message.Content = file.FrogInfo.Name + " is Read Only";
+
+            Show();
         }
 
         public void Error(String message)
@@ -102,12 +103,14 @@ namespace EvnoRen.Alerts
             }));
         }
         /// <summary>
-        /// Like the read-only notice, this does not call Show.
+        /// Like the read-only notice, this shows the window.
         /// </summary>
         private void ErrorAlert(string error_message)
         {
             this.Background = Brushes.IndianRed;
             this.lbl_message.Content = error_message;
+
+            Show();
         }
     }
 }

@@ -68,7 +68,8 @@ namespace EvnoRen.Alerts
 
         public void DownloadStarted(EvnoRen.Files.File file){
             // true shows loading. DownloadFinished later replaces this with false and starts the
-            // close timer.
+            // close timer; a timer still armed by an earlier message is stopped first.
+            alert.StopCloseTimer();
             alert.Message("Downloading " + file.FrogInfo.Name, true);
         }
 
@@ -87,6 +88,7 @@ namespace EvnoRen.Alerts
         }
 
         public void UploadStarted(File file){
+            alert.StopCloseTimer();
             alert.Message("Uploading " + file.FrogInfo.Name, true);
         }
 

@@ -32,6 +32,7 @@ namespace EvnoRen.Files
         #region Private Variables
         private List<int> downloading_files = new List<int>();
         private List<int> uploading_files = new List<int>();
+        private Dictionary<string, FileSystemWatcher> file_watchers = new Dictionary<string, FileSystemWatcher>();
         #endregion
 
         #region Download File
@@ -134,7 +135,8 @@ namespace EvnoRen.Files
             if (!this.downloading_files.Contains(file.Id))
             {
                 Controller.Instance().Log("DownloadFile # File NOT currently downloading. Adding File to Download Queue");
-                this.downloading_files.Add(file.Id);
+                lock (this.downloading_files)
+                    this.downloading_files.Add(file.Id);
                 Controller.Instance().Log("DownloadFile # Creating Download Thread");
                 Controller.Instance().Alerts().DownloadStarted(file);
                 Thread thread = new Thread(new ParameterizedThreadStart(this.DownloadFileWorker));
@@ -250,8 +252,9 @@ namespace EvnoRen.Files
                 Controller.Instance().Alerts().Error("Error Downloading " + file.FrogInfo.Name);
                 MessageBox.Show("An error has occurred downloading file: " + file.FrogInfo.Name + Environment.NewLine + Environment.NewLine + "Message: " + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-            if (this.downloading_files.Contains(file.Id))
-                this.downloading_files.Remove(file.Id);
+            lock (this.downloading_files)
+                if (this.downloading_files.Contains(file.Id))
+                    this.downloading_files.Remove(file.Id);
             Controller.Instance().CurrentAccount().UpdateRecentFileDownload(file);
         }
 
@@ -280,14 +283,22 @@ namespace EvnoRen.Files
 
         public void WatchFolder(File file)
         {
-            FileSystemWatcher watcher = new FileSystemWatcher();
-            watcher.Path = file.LocalFile.DirectoryName;
-            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
-            watcher.Changed += new FileSystemEventHandler(OnChanged);
-            watcher.Created += new FileSystemEventHandler(OnChanged);
-            watcher.Deleted += new FileSystemEventHandler(OnChanged);
-            watcher.Renamed += new RenamedEventHandler(OnRenamed);
-            watcher.EnableRaisingEvents = true;
+            // One watcher a folder: a file downloaded again keeps the watcher it has. Reading the
+            // file changes only its last access time, which is not watched.
+            lock (this.file_watchers)
+            {
+                if (this.file_watchers.ContainsKey(file.LocalFile.DirectoryName))
+                    return;
+                FileSystemWatcher watcher = new FileSystemWatcher();
+                watcher.Path = file.LocalFile.DirectoryName;
+                watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
+                watcher.Changed += new FileSystemEventHandler(OnChanged);
+                watcher.Created += new FileSystemEventHandler(OnChanged);
+                watcher.Deleted += new FileSystemEventHandler(OnChanged);
+                watcher.Renamed += new RenamedEventHandler(OnRenamed);
+                watcher.EnableRaisingEvents = true;
+                this.file_watchers.Add(watcher.Path, watcher);
+            }
         }
 
         private void OnChanged(object source, FileSystemEventArgs e)
@@ -316,12 +327,16 @@ namespace EvnoRen.Files
         #region Upload File
         public void UploadFile(File file)
         {
-            if (!this.downloading_files.Contains(file.Id) && !this.uploading_files.Contains(file.Id))
+            // Watcher events come on several threads, so checking and adding are one step.
+            lock (this.uploading_files)
             {
-                this.uploading_files.Add(file.Id);
-                Controller.Instance().Alerts().UploadStarted(file);
-                Thread thread = new Thread(new ParameterizedThreadStart(this.UploadFileWorker));
-                thread.Start(file.Id);
+                if (!this.downloading_files.Contains(file.Id) && !this.uploading_files.Contains(file.Id))
+                {
+                    this.uploading_files.Add(file.Id);
+                    Controller.Instance().Alerts().UploadStarted(file);
+                    Thread thread = new Thread(new ParameterizedThreadStart(this.UploadFileWorker));
+                    thread.Start(file.Id);
+                }
             }
         }
 
@@ -343,26 +358,34 @@ namespace EvnoRen.Files
                     Controller.Instance().CurrentAccount().DownloadedFiles.Add(downloaded_file);
                 }
                 DateTime last_updated = file.LastUpdated();
+                bool uploaded = true;
                 if (last_updated > downloaded_file.LastUpdatedDate)
                 {
                     if (System.Windows.Forms.MessageBox.Show("The file on the Frog server has changed since you last downloaded it. Continuing to upload the file will overwrite any changes made to the file on the Frog server." + Environment.NewLine + Environment.NewLine + "Continue to upload the file?", "File Changed", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
                         UploadFileToServer(file, downloaded_file);
                     }
+                    else
+                        uploaded = false;
                 }
                 else
                 {
                     UploadFileToServer(file, downloaded_file);
                 }
-                Controller.Instance().Alerts().UploadFinished(file);
+                // A declined upload sends nothing, so its notice is closed instead.
+                if (uploaded)
+                    Controller.Instance().Alerts().UploadFinished(file);
+                else
+                    Controller.Instance().Alerts().getAlertForm().CloseAll();
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("There was an error uploading the file \"" + file.FrogInfo.Name + "\" to the Frog server." + Environment.NewLine + Environment.NewLine + "Error: " + ex.Message, "Error Uploading File", System.Windows.Forms.MessageBoxButtons.OK);
                 Controller.Instance().Alerts().Error("Error Uploading File");
             }
-            if (this.uploading_files.Contains(file.Id))
-                this.uploading_files.Remove(file.Id);
+            lock (this.uploading_files)
+                if (this.uploading_files.Contains(file.Id))
+                    this.uploading_files.Remove(file.Id);
         }
 
         private void UploadFileToServer(File file, Settings.Files.DownloadedFile downloaded_file)
@@ -380,7 +403,7 @@ namespace EvnoRen.Files
 
             rs_obj_file = Controller.Instance().CurrentAccount().APIServer.MakeRequest(rq_update);
             if (rs_obj_file.Status.Code != 0)
-                return;
+                throw new Exception(rs_obj_file.Status.Message);
 
             file.FrogInfo = DownloadFileInfo(file);
             downloaded_file.LastUpdatedDate = file.LastUpdated();

@@ -51,30 +51,38 @@ namespace EvnoRen.NamedPipe
                 {
                     pipeServer.WaitForConnection();
 
-                    do
+                    try
                     {
-                        msg.Length = 0;
                         do
                         {
-                            numBytes = pipeServer.Read(bytes, 0, BufferSize);
+                            msg.Length = 0;
+                            do
+                            {
+                                numBytes = pipeServer.Read(bytes, 0, BufferSize);
+
+                                if (numBytes > 0)
+                                {
+                                    int count = decoder.GetCharCount(bytes, 0, numBytes);
+                                    decoder.GetChars(bytes, 0, numBytes, chars, 0);
+                                    msg.Append(chars, 0, count);
+                                }
+                            }
+                            while (numBytes > 0 && !pipeServer.IsMessageComplete);
+
+                            decoder.Reset();
 
                             if (numBytes > 0)
                             {
-                                int count = decoder.GetCharCount(bytes, 0, numBytes);
-                                decoder.GetChars(bytes, 0, numBytes, chars, 0);
-                                msg.Append(chars, 0, count);
+                                ownerInvoker.Invoke(msg.ToString());
                             }
                         }
-                        while (numBytes > 0 && !pipeServer.IsMessageComplete);
-
-                        decoder.Reset();
-
-                        if (numBytes > 0)
-                        {
-                            ownerInvoker.Invoke(msg.ToString());
-                        }
+                        while (numBytes != 0);
                     }
-                    while (numBytes != 0);
+                    catch (Exception e)
+                    {
+                        // A failed message ends only its own connection; the server goes on waiting.
+                        System.Windows.MessageBox.Show(e.Message);
+                    }
 
                     pipeServer.Disconnect();
                 }

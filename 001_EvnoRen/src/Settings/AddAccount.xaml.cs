@@ -27,8 +27,9 @@ namespace EvnoRen.Settings {
             // The checkbox is not three-state, so IsChecked is true or false and the cast never
             // meets null.
             account.SecureSignIn = (bool)chk_ssl.IsChecked;
-            // LogIn takes no account, so the new one has to become current first. It stays current
-            // even when the login fails.
+            // LogIn takes no account, so the new one has to become current first. When the login
+            // fails, the account that was current before is switched back in.
+            Account.Account previous_account = Controller.Instance().CurrentAccount();
             Controller.Instance().SwitchCurrentAccount(account);
             try
             {
@@ -40,9 +41,12 @@ namespace EvnoRen.Settings {
                     Controller.Instance().SaveSettings();
                     Close();
                 }
+                else
+                    Controller.Instance().SwitchCurrentAccount(previous_account);
             }
             catch
             {
+                Controller.Instance().SwitchCurrentAccount(previous_account);
                 MessageBox.Show("Could not log into Frog Server");
             }
             

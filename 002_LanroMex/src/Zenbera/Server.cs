@@ -78,16 +78,26 @@ namespace LanroMex.Zenbera
             where U : LanroMex.Api.Response.Responses.IBase, new()
         {
             // Each call starts a new foreground thread, so a pending request keeps the process
-            // alive until the handler returns. An exception thrown by MakeRequest or by the
-            // handler is raised on that thread, and the caller never sees it.
+            // alive until the handler returns. A request that fails reaches the handler as a
+            // response whose status has code -1 and the exception's message.
             new Thread(
                 () =>
                 {
-                    // The request's parameters are generated on the worker thread. If the caller
-                    // changes the request object after this call returns, the change may or may
-                    // not be sent.
-                    responseHandler( MakeRequest<U>( request.HttpMethod,
-                        request.FrogMethod, request.GenerateParameters() ) );
+                    U response;
+                    try
+                    {
+                        // The request's parameters are generated on the worker thread. If the caller
+                        // changes the request object after this call returns, the change may or may
+                        // not be sent.
+                        response = MakeRequest<U>( request.HttpMethod,
+                            request.FrogMethod, request.GenerateParameters() );
+                    }
+                    catch ( Exception ex )
+                    {
+                        response = new U();
+                        response.Status = new LanroMex.Api.Response.ResponseStatus( -1, ex.Message );
+                    }
+                    responseHandler( response );
                 } ).Start();
         }
         #endregion
@@ -1052,8 +1062,8 @@ namespace LanroMex.Zenbera
             Requests.Auth.GetRoles roleRequest = new Requests.Auth.GetRoles();
             // This makes one server round trip per check, with no caching.
             Responses.Roles roleResponse = this.MakeRequest( roleRequest );
-            // Roles are only compared when the status code is 0. Any other status returns without
-            // throwing, so a failed lookup passes the check.
+            // Roles are only compared when the status code is 0. Any other status throws, since the
+            // roles could not be checked.
             if ( roleResponse.Status.Code == 0 )
             {
                 //got roles so compare to the required roles
@@ -1093,6 +1103,10 @@ namespace LanroMex.Zenbera
                     // specific exception type.
                     throw new Exception( missingRolesError );
                 }
+            }
+            else
+            {
+                throw new Exception( roleResponse.Status.Message );
             }
         }
         #endregion

@@ -152,7 +152,7 @@ namespace EvnoRen.Settings.Account
         /// </summary>
         public DirectoryInfo FileDirectory()
         {
-            return new DirectoryInfo(Controller.Instance().AppDirectory + "\\" + Controller.Instance().CurrentAccount().Guid + "\\");
+            return new DirectoryInfo(Controller.Instance().AppDirectory + "\\" + this.Guid + "\\");
         }
 
         /// <summary>

@@ -61,8 +61,8 @@ namespace LanroMex.OAuth.OAuth1
                 var parts = queryStringPart.Split('=');
                 if (parts.Length < 2)
                     continue;
-                // Add throws if the same name appears twice in one query string.
-                queryStringDictionary.Add(parts[0], parts[1]);
+                // A name that appears twice in one query string keeps its last value.
+                queryStringDictionary[parts[0]] = parts[1];
             }
 
             // Callback action. OAuth 1.0a 

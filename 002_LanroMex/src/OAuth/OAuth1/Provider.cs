@@ -434,8 +434,9 @@ namespace LanroMex.OAuth.OAuth1
             {
                 if (webException.Response != null)
                 {
-                    var response = (HttpWebResponse)webException.Response;
-                    return new StreamReader(response.GetResponseStream()).ReadToEnd();
+                    using (var response = (HttpWebResponse)webException.Response)
+                    using (var reader = new StreamReader(response.GetResponseStream()))
+                        return reader.ReadToEnd();
                 }
 
                 throw;
@@ -602,11 +603,11 @@ namespace LanroMex.OAuth.OAuth1
             if (returnedParameters.Has("oauth_token") && returnedParameters.Has("oauth_token_secret"))
             {
                 var requestToken = new RequestToken(returnedParameters["oauth_token"].Value.DecodeRfc3986(), returnedParameters["oauth_token_secret"].Value.DecodeRfc3986());
-                // A 1.0a check: a response without oauth_callback_confirmed is rejected even when
-                // the token was returned.
-                if (!returnedParameters.Has("oauth_callback_confirmed"))
+                // A 1.0 provider sends no oauth_callback_confirmed; a 1.0a provider sends it as
+                // "true", and any other value rejects the token.
+                if (returnedParameters.Has("oauth_callback_confirmed") && returnedParameters["oauth_callback_confirmed"].Value != "true")
                 {
-                    throw new AuthorisationException("oauth_callback_confirmed is missing from response.");
+                    throw new AuthorisationException("oauth_callback_confirmed is not true in response.");
                 }
 
                 return requestToken;

@@ -6,11 +6,16 @@ using LanroMex.Api.Request.Objects;
 namespace LanroMex.Zenbera.Request.Objects.Friends
 {
     /// <summary>
-    /// No constructor fills the lists, so they stay null and FriendIds throws as required unless
-    /// loaded.
+    /// Lists start empty, so FriendIds throws as required until an id is added.
     /// </summary>
     public class GetInfo : Base
     {
+        public GetInfo()
+        {
+            FriendIds = new List<int>();
+            Details = new List<UserDetails>();
+        }
+
         [Parameter("user_id", Required = true)]
         public int UserId
         {

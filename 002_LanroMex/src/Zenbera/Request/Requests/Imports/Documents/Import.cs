@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using LanroMex.Api.Request.Requests;
 using LanroMex.OAuth;
 
@@ -29,9 +30,8 @@ namespace LanroMex.Zenbera.Request.Requests.Imports.Documents
             // example 1970-01-02 00:00 gives 86400.
             TimeSpan ts = Data.Document.ExternalCreatedDate - new DateTime(1970, 1, 1, 0, 0, 0);
             double secs = ts.TotalSeconds;
-            // ToString uses the current culture, so a fractional part may be written with a comma
-            // on some machines.
-            parameters.AddParameter(new Parameter("creation_date", secs.ToString()));
+            // Written with the invariant culture, so a fractional part always takes a dot.
+            parameters.AddParameter(new Parameter("creation_date", secs.ToString(CultureInfo.InvariantCulture)));
             // The uploaded part takes the document's Name as its file name, not the name of the
             // local file.
             parameters.AddParameter(new FileParameter("file", Data.Document.Name, Data.File.Mime, Data.File.Path));
