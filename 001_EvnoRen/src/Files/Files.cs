@@ -297,7 +297,7 @@ namespace EvnoRen.Files
                 watcher.Deleted += new FileSystemEventHandler(OnChanged);
                 watcher.Renamed += new RenamedEventHandler(OnRenamed);
                 watcher.EnableRaisingEvents = true;
-                this.file_watchers.Add(watcher.Path, watcher);
+                this.file_watchers.Add(file.LocalFile.DirectoryName, watcher);
             }
         }
 
