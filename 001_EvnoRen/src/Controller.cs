@@ -205,8 +205,6 @@ namespace EvnoRen
                 this.SaveSettings();
             }
 
-            LanroMex.Zenbera.Response.Responses.Settings server_settings = current_account == null ? null : current_account.Settings;
-
             // Server settings are fetched on every call, even once cached, and a failure leaves
             // the local settings as they are.
             try

@@ -398,10 +398,7 @@ namespace EvnoRen.Files
             rq_update.Data.Overwrite = true;
             rq_update.Data.File.Path = file.LocalFile.FullName;
 
-            LanroMex.Zenbera.Response.Responses.FolderFile rs_obj_file = null;
-
-
-            rs_obj_file = Controller.Instance().CurrentAccount().APIServer.MakeRequest(rq_update);
+            LanroMex.Zenbera.Response.Responses.FolderFile rs_obj_file = Controller.Instance().CurrentAccount().APIServer.MakeRequest(rq_update);
             if (rs_obj_file.Status.Code != 0)
                 throw new Exception(rs_obj_file.Status.Message);
 
