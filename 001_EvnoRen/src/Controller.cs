@@ -286,10 +286,10 @@ namespace EvnoRen
                     string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Frog\\EvnoRen");
                     if (!System.IO.Directory.Exists(path))
                     {
-                        string path1 = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Frog");
-                        if (!System.IO.Directory.Exists(path1))
+                        string frog_path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Frog");
+                        if (!System.IO.Directory.Exists(frog_path))
                         {
-                            dirInfo = System.IO.Directory.CreateDirectory(path1);
+                            dirInfo = System.IO.Directory.CreateDirectory(frog_path);
                             dirInfo.Attributes = System.IO.FileAttributes.Hidden | System.IO.FileAttributes.Directory;
                         }
 

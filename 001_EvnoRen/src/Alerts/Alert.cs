@@ -18,7 +18,7 @@ namespace EvnoRen.Alerts
         /// Fires on a thread-pool thread, so the callback must marshal back to the dispatcher
         /// before touching the window.
         /// </summary>
-        Timer t;
+        Timer close_timer;
         public Alert()
         {
             this.InitializeComponent();
@@ -30,17 +30,17 @@ namespace EvnoRen.Alerts
             this.Left = (int)workArea.Right - 320;
 
             // Created disarmed; nothing closes the notice until StartCloseTimer arms it.
-            t = new Timer(new TimerCallback(CloseWindow), this, Timeout.Infinite, Timeout.Infinite);
+            close_timer = new Timer(new TimerCallback(CloseWindow), this, Timeout.Infinite, Timeout.Infinite);
         }
         public void StartCloseTimer()
         {
             // One-shot: hides the notice 3000 ms after the call, and calling again restarts the
             // countdown.
-            t.Change(3000, Timeout.Infinite);
+            close_timer.Change(3000, Timeout.Infinite);
         }
         public void StopCloseTimer()
         {
-            t.Change(Timeout.Infinite, Timeout.Infinite);
+            close_timer.Change(Timeout.Infinite, Timeout.Infinite);
         }
         private void CloseWindow(object o)
         {

@@ -170,10 +170,10 @@ namespace EvnoRen.Files
                     Controller.Instance().CurrentAccount().DownloadedFiles.Add(downloaded_file);
                 }
 
-                Download rq_file_info = new Download();
-                rq_file_info.Data.Id = file.Id;
+                Download rq_download = new Download();
+                rq_download.Data.Id = file.Id;
 
-                LanroMex.Zenbera.Response.Responses.FileDownload frog_file_dl = Controller.Instance().CurrentAccount().APIServer.MakeRequest(rq_file_info);
+                LanroMex.Zenbera.Response.Responses.FileDownload frog_file_dl = Controller.Instance().CurrentAccount().APIServer.MakeRequest(rq_download);
                 if (frog_file_dl.Data != null)
                 {
                     FileInfo saved_file = new FileInfo(frog_file_dl.Data.LocalFilePath);
