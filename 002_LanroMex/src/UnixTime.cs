@@ -16,7 +16,7 @@ namespace LanroMex
 
         public static DateTime ToDate(int unixTimeStamp)
         {
-            return new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(unixTimeStamp);
+            return UnixEpoch.AddSeconds(unixTimeStamp);
         }
 
         public static UnixTime Parse(string s)
