@@ -91,7 +91,6 @@ namespace LanroMex.Api
 
       public void ResetOAuthAccessToken()
       {
-         AccessToken = null;
          // Replaces the token with an empty one instead of leaving null, so later signed calls
          // still get a token object.
          AccessToken = new AccessToken(); // load fresh

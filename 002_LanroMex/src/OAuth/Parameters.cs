@@ -62,8 +62,7 @@ namespace LanroMex.OAuth
             var p = new Parameters();
             if (queryString.Length > 0)
             {
-                var queryString2 = queryString.TrimStart('?'); // Strip if we have a ?
-                var parameters = queryString2.Split('&');
+                var parameters = queryString.TrimStart('?').Split('&'); // Strip if we have a ?
                 foreach (var parm in parameters)
                 {
                     if (parm.Contains('='))

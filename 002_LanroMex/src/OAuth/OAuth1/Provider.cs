@@ -296,7 +296,7 @@ namespace LanroMex.OAuth.OAuth1
         {
             // A GUID without hyphens gives a 32-character hex nonce that is unique for each
             // request.
-            return (Guid.NewGuid()).ToString().Replace("-", string.Empty);
+            return Guid.NewGuid().ToString().Replace("-", string.Empty);
         }
 
         private static string GenerateBaseString(string method, Uri uri, Parameters parameters)
@@ -520,8 +520,7 @@ namespace LanroMex.OAuth.OAuth1
                 return new MemoryStream(Encoding.ASCII.GetBytes(uri.ToString()));
             }
 
-            HttpWebRequest request = null;
-            request = (HttpWebRequest)WebRequest.Create(uri);
+            var request = (HttpWebRequest)WebRequest.Create(uri);
 
             request.Proxy = proxy;
             request.Method = method.ToString();
@@ -538,7 +537,7 @@ namespace LanroMex.OAuth.OAuth1
                 case HttpMethod.POST:
                     // A new GUID serves as the multipart boundary, so it does not clash with the
                     // body content.
-                    string boundary = String.Format(CultureInfo.InvariantCulture, "{0}", Guid.NewGuid().ToString());
+                    string boundary = Guid.NewGuid().ToString();
                     if (postParameters.RequiresMultiPartEncoding)
                     {
                         request.ContentType = String.Format(CultureInfo.InvariantCulture, "multipart/form-data; boundary={0}", boundary);
@@ -556,7 +555,7 @@ namespace LanroMex.OAuth.OAuth1
                     break;
             }
 
-            var responseStream = (Stream)null;
+            Stream responseStream = null;
             try
             {
                 var response = (HttpWebResponse)request.GetResponse();
@@ -643,8 +642,7 @@ namespace LanroMex.OAuth.OAuth1
                 throw new AuthorisationException(message);
             }
 
-            var accessToken = new AccessToken(returnedParameters["oauth_token"].Value.DecodeRfc3986(), returnedParameters["oauth_token_secret"].Value.DecodeRfc3986());
-            return accessToken;
+            return new AccessToken(returnedParameters["oauth_token"].Value.DecodeRfc3986(), returnedParameters["oauth_token_secret"].Value.DecodeRfc3986());
         }
 
         #endregion
