@@ -1076,11 +1076,11 @@ namespace LanroMex.Zenbera
                     // Reset for each required role.
                     bool roleFound = false;
                     //try and find the role the user is required to have
-                    foreach ( Response.Objects.Role role2 in roles )
+                    foreach ( Response.Objects.Role userRole in roles )
                     {
                         // Names are compared with == on strings, which is an ordinal,
                         // case-sensitive match.
-                        if ( role2.Name == role )
+                        if ( userRole.Name == role )
                         {
                             // One match is enough, so duplicates in the user's roles do not
                             // matter.

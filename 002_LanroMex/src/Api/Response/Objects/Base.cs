@@ -80,12 +80,12 @@ namespace LanroMex.Api.Response.Objects
                             //Get constructor with no parameters.
                             ConstructorInfo constructor = propertyType.GetConstructor(Type.EmptyTypes);
 
-                            Base value2 = (Base)constructor.Invoke(new Object[0]);
+                            Base nested = (Base)constructor.Invoke(new Object[0]);
 
                             // Loads the nested object from the first child of that name only.
-                            value2.LoadXml(xmlNode[name]);
+                            nested.LoadXml(xmlNode[name]);
 
-                            val = value2;
+                            val = nested;
                         }
                         else
                         {
