@@ -28,8 +28,7 @@ namespace LanroMex.Zenbera.Request.Requests.Imports.Documents
             parameters.AddParameter(new Parameter("file_type", Data.Document.Type));
             // Turns the creation date into seconds since 1970-01-01 with no time zone change; for
             // example 1970-01-02 00:00 gives 86400.
-            TimeSpan ts = Data.Document.ExternalCreatedDate - new DateTime(1970, 1, 1, 0, 0, 0);
-            double secs = ts.TotalSeconds;
+            double secs = (Data.Document.ExternalCreatedDate - UnixTime.UnixEpoch).TotalSeconds;
             // Written with the invariant culture, so a fractional part always takes a dot.
             parameters.AddParameter(new Parameter("creation_date", secs.ToString(CultureInfo.InvariantCulture)));
             // The uploaded part takes the document's Name as its file name, not the name of the
