@@ -174,8 +174,7 @@ namespace LanroMex.OAuth
                 stream.WriteString("\r\n");
             }
 
-            var str = String.Format(CultureInfo.InvariantCulture, "--{0}--\r\n", boundary);
-            stream.Write(Encoding.UTF8.GetBytes(str), 0, Encoding.UTF8.GetByteCount(str));
+            stream.WriteString(String.Format(CultureInfo.InvariantCulture, "--{0}--\r\n", boundary));
         }
 
         public void WriteToPostStream(string boundary, Stream postStream)
